@@ -52,16 +52,17 @@ namespace conventional_Configurator
             }
 
             /// <summary>
-            /// Images are added in the order Directory.GetFiles returns them, and their position is
-            /// what the LED_COLOURS casts index. Files that fail to load are skipped, which shifts
-            /// every later index.
+            /// Images are added in file name order, and their position is what the LED_COLOURS
+            /// casts index. Files that fail to load are skipped, which shifts every later index.
             /// </summary>
             private static void LoadImages(ImageList imageList)
             {
                 //construct image load pathname
                 string path = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
-                path += "\\images\\LEDS\\";
-                foreach (string pathname in System.IO.Directory.GetFiles(path))
+                path = System.IO.Path.Combine(path, "images", "LEDS");
+                string[] pathnames = System.IO.Directory.GetFiles(path);
+                Array.Sort(pathnames, StringComparer.Ordinal);
+                foreach (string pathname in pathnames)
                 {
                     try
                     {

@@ -34,9 +34,10 @@ namespace conventional_Configurator
 
             string startupPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
             // Image.FromFile throws if a file is missing, so both images must sit in an images
-            // folder beside the executable or the form cannot be created.
-            FPM_image_eclipse = Image.FromFile(startupPath + "\\images\\eclipse-mimic-background.png");
-            LCD_repeater_image = Image.FromFile(startupPath + "\\images\\LCD repeater background.png");
+            // folder beside the executable or the form cannot be created. Path.Combine keeps the
+            // path valid on every platform.
+            FPM_image_eclipse = Image.FromFile(Path.Combine(startupPath, "images", "eclipse-mimic-background.png"));
+            LCD_repeater_image = Image.FromFile(Path.Combine(startupPath, "images", "LCD repeater background.png"));
 
             // Must come after the images are loaded, since it scales LCD_repeater_image.
             setup_fascia();
