@@ -3,6 +3,7 @@ using Xunit;
 
 namespace conventional_Configurator.Tests
 {
+    [Collection("configurator")]
     public class ConfigurationTests
     {
         [Fact]

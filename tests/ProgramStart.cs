@@ -5,10 +5,21 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace conventional_Configurator.Tests
 {
+    /// <summary>
+    /// Every test shares the configurator's singletons, so all run in this one collection, one
+    /// at a time; the window's message loop is ended after the last.
+    /// </summary>
+    [CollectionDefinition("configurator")]
+    public class Configurator : ICollectionFixture<Configurator>, IDisposable
+    {
+        public void Dispose()
+        {
+            ProgramStart.Exit();
+        }
+    }
+
     /// <summary>
     /// Starts the configurator once for the whole run through its own Main, on a window thread of
     /// its own; the singletons and the events that main_form attaches are process-wide.
@@ -16,6 +27,7 @@ namespace conventional_Configurator.Tests
     static class ProgramStart
     {
         static Thread window_thread;
+        static volatile bool idle;
 
         public static Form Form
         {
@@ -23,13 +35,27 @@ namespace conventional_Configurator.Tests
             {
                 if (window_thread == null)
                 {
-                    window_thread = new Thread(() => typeof(main_form).Assembly.EntryPoint.Invoke(null, null));
+                    window_thread = new Thread(() =>
+                    {
+                        // Tests start once the window has settled, when its loop first runs idle.
+                        Application.Idle += (sender, e) => idle = true;
+                        typeof(main_form).Assembly.EntryPoint.Invoke(null, null);
+                    });
                     window_thread.SetApartmentState(ApartmentState.STA);
                     window_thread.IsBackground = true;
                     window_thread.Start();
                 }
-                Wait(() => UpdateTextNames.MainWin != null && UpdateTextNames.MainWin.Visible, 30);
+                Wait(() => idle, 30);
                 return UpdateTextNames.MainWin;
+            }
+        }
+
+        public static void Exit()
+        {
+            if (window_thread != null)
+            {
+                OnWindow(() => Application.ExitThread());
+                window_thread.Join();
             }
         }
 
@@ -53,7 +79,7 @@ namespace conventional_Configurator.Tests
 
         public static void Call(string name, params object[] args)
         {
-            OnWindow(() => { typeof(main_form).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args); });
+            OnWindow(() => { typeof(main_form).GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args); });
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace conventional_Configurator.Tests
 {
+    [Collection("configurator")]
     public class StartTests
     {
         [Fact]

@@ -759,7 +759,7 @@ namespace conventional_Configurator
                                         NextTextNumber = 1;
                                     }
 
-                                    UpdateTextNames.refresh_text_names(TextNameNumber);
+                                    UpdateTextNames.refresh_text_names(TextNameNumber - 1);
                                 }
                                 break;
                             case TEXT_NAME_T.TEXT_NAME_TYPE_PANEL_NAME:

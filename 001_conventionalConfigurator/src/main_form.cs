@@ -805,6 +805,17 @@ namespace conventional_Configurator
                                     if (cd.Value.ToString() != cells[j])
                                     {
                                         cd.Value = Convert.ChangeType(cells[j], cd.ValueType);
+                                        // Setting Value raises no CellEndEdit, so the name is
+                                        // stored the way an edit of the cell stores it.
+                                        DataGridViewCellEventArgs pasted = new DataGridViewCellEventArgs(c + j, r2);
+                                        if (dgv == text_names_grid_view)
+                                        {
+                                            text_names_grid_view_CellEndEdit(dgv, pasted);
+                                        }
+                                        else
+                                        {
+                                            panel_names_grid_view_CellEndEdit(dgv, pasted);
+                                        }
                                     }
                                     else
                                     {

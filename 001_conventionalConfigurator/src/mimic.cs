@@ -227,20 +227,20 @@ namespace conventional_Configurator
 
             // This copies the panel state onto the LEDs. The fare, fare_fault and zone LEDs are
             // not driven here.
-            fire.flash = panel_protocol.Instance.panel_status.alarm_led;
-            fault.flash = panel_protocol.Instance.panel_status.fault_led;
+            fire.set_flash_value(panel_protocol.Instance.panel_status.alarm_led);
+            fault.set_flash_value(panel_protocol.Instance.panel_status.fault_led);
 
-            disable.flash = panel_protocol.Instance.panel_status.disable_led;
-            test.flash = panel_protocol.Instance.panel_status.test_led;
-            system.flash = panel_protocol.Instance.panel_status.system_led;
-            sounder.flash = panel_protocol.Instance.panel_status.sounder_led;
-            psu.flash = panel_protocol.Instance.panel_status.psu_led;
-            repeater.flash = panel_protocol.Instance.panel_status.repeater_led;
-            aux.flash = panel_protocol.Instance.panel_status.aux_led;
-            delay.flash = panel_protocol.Instance.panel_status.delay_led;
-            bat.flash = panel_protocol.Instance.panel_status.battery_led;
-            earth.flash = panel_protocol.Instance.panel_status.earth_led;
-            access.flash = panel_protocol.Instance.panel_status.access_led;
+            disable.set_flash_value(panel_protocol.Instance.panel_status.disable_led);
+            test.set_flash_value(panel_protocol.Instance.panel_status.test_led);
+            system.set_flash_value(panel_protocol.Instance.panel_status.system_led);
+            sounder.set_flash_value(panel_protocol.Instance.panel_status.sounder_led);
+            psu.set_flash_value(panel_protocol.Instance.panel_status.psu_led);
+            repeater.set_flash_value(panel_protocol.Instance.panel_status.repeater_led);
+            aux.set_flash_value(panel_protocol.Instance.panel_status.aux_led);
+            delay.set_flash_value(panel_protocol.Instance.panel_status.delay_led);
+            bat.set_flash_value(panel_protocol.Instance.panel_status.battery_led);
+            earth.set_flash_value(panel_protocol.Instance.panel_status.earth_led);
+            access.set_flash_value(panel_protocol.Instance.panel_status.access_led);
 
             return r_val;
         }

@@ -575,7 +575,7 @@ namespace conventional_Configurator
                         byte test_byte = (byte)(led_byte & ((byte)BITS.BIT_0 + (byte)BITS.BIT_1 + (byte)BITS.BIT_2));
 
                         // Each LED is a 3-bit field. Some fields use the top two bits of one byte
-                        // plus bit 1 of the next byte, which is shifted left by 2 to become the
+                        // plus bit 1 of the next byte, which is shifted left by 1 to become the
                         // field's third bit.
                         panel_status.alarm_led = (LED.FLASH_STATES)test_byte;
 
@@ -593,7 +593,7 @@ namespace conventional_Configurator
                         led_byte = msg_data[7];
                         byte temp_byte = (byte)(led_byte & ((byte)BITS.BIT_1));
 
-                        temp_byte = (byte)(temp_byte << 2);
+                        temp_byte = (byte)(temp_byte << 1);
 
                         test_byte = (byte)(test_byte + temp_byte);
 
@@ -633,7 +633,7 @@ namespace conventional_Configurator
                         led_byte = msg_data[9];
                         temp_byte = (byte)(led_byte & ((byte)BITS.BIT_1));
 
-                        temp_byte = (byte)(temp_byte << 2);
+                        temp_byte = (byte)(temp_byte << 1);
 
                         test_byte = (byte)(test_byte + temp_byte);
 
@@ -656,8 +656,10 @@ namespace conventional_Configurator
 
                         //Get Value and shift into lsb
                         test_byte = (byte)(led_byte & ((byte)BITS.BIT_0 + (byte)BITS.BIT_1 + (byte)BITS.BIT_2));
-                        // This overwrites the bits 0-2 value from the line above, so those bits
-                        // are never assigned to any LED.
+
+                        panel_status.earth_led = (LED.FLASH_STATES)test_byte;
+
+                        //Get Value and shift into lsb
                         test_byte = (byte)(led_byte & ((byte)BITS.BIT_3 + (byte)BITS.BIT_4 + (byte)BITS.BIT_5));
                         test_byte = (byte)(test_byte >> 3);
 
@@ -671,7 +673,7 @@ namespace conventional_Configurator
                         led_byte = msg_data[11];
                         temp_byte = (byte)(led_byte & ((byte)BITS.BIT_1));
 
-                        temp_byte = (byte)(temp_byte << 2);
+                        temp_byte = (byte)(temp_byte << 1);
 
                         test_byte = (byte)(test_byte + temp_byte);
 

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace conventional_Configurator.Tests
+{
+    [Collection("configurator")]
+    public class MimicAndNamesTests
+    {
+        [Fact]
+        public void LED_data_decodes_every_three_bit_field_including_earth_and_the_split_ones()
+        {
+            // Byte 6: alarm OFF, fault FAST, disable's low bits 0; byte 7: disable's third bit,
+            // system FAST; byte 9: aux's third bit; byte 10: earth STEADY; byte 11: test's third bit.
+            PanelFrames.Receive(PanelFrames.Frame(panel_protocol.IB_COMMS_MESS_TYPES.PC_COMMS_MESSAGE_LED_DATA,
+                                                  0x18, 0x0E, 0x00, 0x02, 0x01, 0x02));
+
+            panel_data status = panel_protocol.Instance.panel_status;
+            Assert.Equal(LED.FLASH_STATES.FLASH_OFF, status.alarm_led);
+            Assert.Equal(LED.FLASH_STATES.FLASH_FAST, status.fault_led);
+            Assert.Equal(LED.FLASH_STATES.FLASH_SLOWER, status.disable_led);
+            Assert.Equal(LED.FLASH_STATES.FLASH_FAST, status.system_led);
+            Assert.Equal(LED.FLASH_STATES.FLASH_SLOWER, status.aux_led);
+            Assert.Equal(LED.FLASH_STATES.FLASH_STEADY, status.earth_led);
+            Assert.Equal(LED.FLASH_STATES.FLASH_SLOWER, status.test_led);
+        }
+
+        [Fact]
+        public void A_zone_name_read_from_the_panel_refreshes_its_own_grid_row()
+        {
+            // Names are read from the text names view, with the second panel chosen.
+            DataGridView grid = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            ProgramStart.OnWindow(() =>
+            {
+                ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick();
+                ProgramStart.Field<ComboBox>("cb_tb_panel_selector").SelectedIndex = 1;
+                ProgramStart.Call("refresh_all_zone_names");
+            });
+            string next_row = ProgramStart.OnWindow(() => (string)grid.Rows[9].Cells[2].Value);
+
+            // Zone 41 is row 9 of the second panel.
+            List<byte> data = new List<byte> { 0xF0, 0, 0, 0, 1, (byte)computer_protocol.protocol_messages.MSG_TEXT_NAMES_UPLOAD, 0,
+                                               (byte)computer_protocol.TEXT_NAME_T.TEXT_NAME_TYPE_ZONE_NAME, 41, 0 };
+            data.AddRange(Encoding.ASCII.GetBytes(text_names.GetFixedLengthString("Plant room", 40)));
+            PanelFrames.Receive(PanelFrames.Frame(panel_protocol.IB_COMMS_MESS_TYPES.PC_COMMS_MESSAGE_PC_PROTOCOL, data.ToArray()));
+
+            Assert.Equal("Plant room", panel_protocol.Instance.panel_config.names.zone_names[40].TrimEnd());
+            Assert.Equal("Plant room", ProgramStart.OnWindow(() => (string)grid.Rows[8].Cells[2].Value).TrimEnd());
+            Assert.Equal(next_row, ProgramStart.OnWindow(() => (string)grid.Rows[9].Cells[2].Value));
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick());
+        }
+
+        [Fact]
+        public void Names_pasted_into_the_zone_grid_are_stored_in_the_configuration()
+        {
+            DataGridView grid = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick());
+            // Paste goes to the grid that has the focus, which it gets once the window is active.
+            ProgramStart.Wait(() => ProgramStart.OnWindow(() => grid.Focus() && grid.Focused), 30);
+            ProgramStart.OnWindow(() =>
+            {
+                ProgramStart.Field<ComboBox>("cb_tb_panel_selector").SelectedIndex = 2;
+                ProgramStart.Call("refresh_all_zone_names");
+                grid.CurrentCell = grid.Rows[4].Cells[2];
+                Clipboard.SetText("North stair\nSouth stair\n");
+                ProgramStart.Field<ToolStripButton>("pasteToolStripButton").PerformClick();
+                ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick();
+            });
+
+            // The third panel starts at zone 65, so rows 5 and 6 are zones 69 and 70.
+            Assert.Equal(text_names.GetFixedLengthString("North stair", 40), panel_protocol.Instance.panel_config.names.zone_names[68]);
+            Assert.Equal(text_names.GetFixedLengthString("South stair", 40), panel_protocol.Instance.panel_config.names.zone_names[69]);
+        }
+    }
+}

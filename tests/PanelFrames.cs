@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+namespace conventional_Configurator.Tests
+{
+    /// <summary>
+    /// Frames as the panel sends them, fed to panel_protocol byte by byte as the serial receive
+    /// handler does.
+    /// </summary>
+    static class PanelFrames
+    {
+        public static List<byte> Frame(panel_protocol.IB_COMMS_MESS_TYPES type, params byte[] data)
+        {
+            List<byte> frame = panel_protocol.Instance.build_header_packet((uint)data.Length, panel_protocol.REMOTE_BOARD_ADDRESS.REMOTE_ADDRESS_PC,
+                                                                           panel_protocol.REMOTE_BOARD_ADDRESS.REMOTE_BOARD_MAIN_BOARD, type);
+            frame.AddRange(data);
+            uint crc = crc32.Instance.reset();
+            foreach (byte b in frame)
+            {
+                crc = crc32.Instance.calculate(crc, b);
+            }
+            frame.AddRange(new byte[] { (byte)(crc >> 24), (byte)(crc >> 16), (byte)(crc >> 8), (byte)crc });
+            return panel_protocol.Instance.check_esc_characters(frame);
+        }
+
+        /// <summary>
+        /// Returns whether the last byte completed a frame, and processes it if so.
+        /// </summary>
+        public static bool Receive(IEnumerable<byte> bytes)
+        {
+            bool complete = false;
+            foreach (byte b in bytes)
+            {
+                complete = panel_protocol.Instance.ib_comms_dl_receive(b);
+            }
+            if (complete)
+            {
+                panel_protocol.Instance.process_message();
+            }
+            return complete;
+        }
+    }
+}
