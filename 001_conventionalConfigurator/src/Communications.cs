@@ -96,6 +96,7 @@ namespace conventional_Configurator
         };
 
         static SerialPort comms_serial_port;
+        static Thread mono_receive_thread;
         static System.Timers.Timer comms_timer;
         static int comms_time_out_counter;
 
@@ -501,6 +502,14 @@ namespace conventional_Configurator
                 comms_serial_port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
                 comms_serial_port.Open();
                 comms_serial_port.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
+                // Mono never raises DataReceived, so there a thread calls the handler while the port
+                // is open and bytes are waiting; the first open starts it for every later port.
+                if (Type.GetType("Mono.Runtime") != null && mono_receive_thread == null)
+                {
+                    mono_receive_thread = new Thread(mono_receive);
+                    mono_receive_thread.IsBackground = true;
+                    mono_receive_thread.Start();
+                }
 
                 Debug.WriteLine("attempting to open port" + name);
                  
@@ -574,6 +583,26 @@ namespace conventional_Configurator
             catch (Exception ex)
             {
                 Debug.WriteLine("RX on serial port excetion " + ex.ToString());
+            }
+        }
+
+        static void mono_receive()
+        {
+            while (true)
+            {
+                try
+                {
+                    if (comms_serial_port.IsOpen && comms_serial_port.BytesToRead != 0)
+                    {
+                        DataReceivedHandler(comms_serial_port, null);
+                        continue;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Debug.WriteLine("RX on serial port excetion " + ex.ToString());
+                }
+                Thread.Sleep(5);
             }
         }
 
