@@ -304,7 +304,9 @@ namespace conventional_Configurator
             else if (charcheck == IB_COMMS_STX)//in the case where the start of packet is sent but we are in data loop
             {
                 this.rx_currState = DATA_LINK_LAYER_STATES.DL_LAYER_RX_DATA;
-                this.msg_rx_count = 0;
+                // Index 0 keeps the STX, as at the start of a frame, so the restarted frame is
+                // read from index 1.
+                this.msg_rx_count = 1;
                 this.f_last_was_esc = false;
                 esc_char = false;
                 this.char_check = IB_COMMS_STX;
