@@ -17,19 +17,6 @@ namespace conventional_Configurator.Tests
             return body;
         }
 
-        /// <summary>
-        /// Feeds every byte, as the serial receive handler does; true when the last one ends a frame.
-        /// </summary>
-        static bool Feed(IEnumerable<byte> bytes)
-        {
-            bool complete = false;
-            foreach (byte b in bytes)
-            {
-                complete = panel_protocol.Instance.ib_comms_dl_receive(b);
-            }
-            return complete;
-        }
-
         [Fact]
         public void Frames_are_escaped_wrapped_and_end_in_a_big_endian_crc_of_the_stm32_kind()
         {
@@ -56,17 +43,17 @@ namespace conventional_Configurator.Tests
         public void The_receiver_decodes_escapes_restarts_on_stx_and_drops_an_overlong_frame()
         {
             panel_protocol receiver = panel_protocol.Instance;
-            Assert.True(Feed(new byte[] { 0x02, 0x05, 0x1B, 0x82, 0x1B, 0x83, 0x1B, 0x9B, 0x03 }));
+            Assert.True(PanelFrames.Feed(new byte[] { 0x02, 0x05, 0x1B, 0x82, 0x1B, 0x83, 0x1B, 0x9B, 0x03 }));
             Assert.Equal(new byte[] { 0x02, 0x05, 0x02, 0x03, 0x1B, 0x03 }, receiver.msg_data.Take(6));
 
-            Assert.True(Feed(new byte[] { 0x02, 0x11, 0x12, 0x02, 0x21, 0x22, 0x03 }));
+            Assert.True(PanelFrames.Feed(new byte[] { 0x02, 0x11, 0x12, 0x02, 0x21, 0x22, 0x03 }));
             Assert.Equal(new byte[] { 0x02, 0x21, 0x22, 0x03 }, receiver.msg_data.Take(4));
 
             List<byte> overlong = new List<byte> { 0x02 };
             overlong.AddRange(Enumerable.Repeat((byte)0x41, 210));
             overlong.Add(0x03);
-            Assert.False(Feed(overlong));
-            Assert.True(Feed(new byte[] { 0x02, 0x07, 0x03 }));
+            Assert.False(PanelFrames.Feed(overlong));
+            Assert.True(PanelFrames.Feed(new byte[] { 0x02, 0x07, 0x03 }));
         }
 
         [Fact]

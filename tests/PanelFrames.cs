@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Xunit;
 
 namespace conventional_Configurator.Tests
 {
@@ -23,20 +24,25 @@ namespace conventional_Configurator.Tests
         }
 
         /// <summary>
-        /// Returns whether the last byte completed a frame, and processes it if so.
+        /// Feeds every byte, as the serial receive handler does; true when the last one ends a frame.
         /// </summary>
-        public static bool Receive(IEnumerable<byte> bytes)
+        public static bool Feed(IEnumerable<byte> bytes)
         {
             bool complete = false;
             foreach (byte b in bytes)
             {
                 complete = panel_protocol.Instance.ib_comms_dl_receive(b);
             }
-            if (complete)
-            {
-                panel_protocol.Instance.process_message();
-            }
             return complete;
+        }
+
+        /// <summary>
+        /// Feeds a whole frame and processes it.
+        /// </summary>
+        public static void Receive(IEnumerable<byte> bytes)
+        {
+            Assert.True(Feed(bytes));
+            panel_protocol.Instance.process_message();
         }
     }
 }
