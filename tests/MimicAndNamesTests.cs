@@ -72,5 +72,44 @@ namespace conventional_Configurator.Tests
             Assert.Equal(text_names.GetFixedLengthString("North stair", 40), panel_protocol.Instance.panel_config.names.zone_names[68]);
             Assert.Equal(text_names.GetFixedLengthString("South stair", 40), panel_protocol.Instance.panel_config.names.zone_names[69]);
         }
+
+        [Fact]
+        public void Edit_text_names_gives_zone_32_and_panel_8_rows_that_show_their_names()
+        {
+            DataGridView zones = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            DataGridView panels = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("panel_names_grid_view"));
+            ProgramStart.OnWindow(() =>
+            {
+                ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick();
+                ProgramStart.Field<ComboBox>("cb_tb_panel_selector").SelectedIndex = 0;
+                ProgramStart.Call("refresh_all_zone_names");
+            });
+
+            text_names names = panel_protocol.Instance.panel_config.names;
+            Assert.False(ProgramStart.OnWindow(() => zones.Rows[31].IsNewRow));
+            Assert.Equal(names.zone_names[31], ProgramStart.OnWindow(() => (string)zones.Rows[31].Cells[2].Value));
+            Assert.False(ProgramStart.OnWindow(() => panels.Rows[7].IsNewRow));
+            Assert.Equal(names.panel_names[7], ProgramStart.OnWindow(() => (string)panels.Rows[7].Cells[1].Value));
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick());
+        }
+
+        [Fact]
+        public void Copy_takes_the_zone_name_whose_cell_is_being_edited()
+        {
+            DataGridView grid = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick());
+            ProgramStart.Wait(() => ProgramStart.OnWindow(() => grid.Focus() && grid.Focused), 30);
+            string[] name_and_copied = ProgramStart.OnWindow(() =>
+            {
+                grid.CurrentCell = grid.Rows[6].Cells[2];
+                Assert.True(grid.BeginEdit(true) && !grid.Focused);
+                ProgramStart.Field<ToolStripButton>("copyToolStripButton").PerformClick();
+                grid.EndEdit();
+                ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick();
+                return new string[] { (string)grid.Rows[6].Cells[2].Value, Clipboard.GetText() };
+            });
+
+            Assert.Equal(name_and_copied[0].TrimEnd(), name_and_copied[1].TrimEnd());
+        }
     }
 }

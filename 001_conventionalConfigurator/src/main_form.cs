@@ -756,11 +756,11 @@ namespace conventional_Configurator
 
             DataGridView dgv;
 
-            if (this.panel_names_grid_view.Focused == true)
+            if (this.panel_names_grid_view.ContainsFocus == true)
             {
                 dgv = panel_names_grid_view;
             }
-            else if (this.text_names_grid_view.Focused == true)
+            else if (this.text_names_grid_view.ContainsFocus == true)
             {
                 dgv = text_names_grid_view;
             }
@@ -856,11 +856,11 @@ namespace conventional_Configurator
         {
             DataGridView dgv;
 
-            if (this.panel_names_grid_view.Focused == true)
+            if (this.panel_names_grid_view.ContainsFocus == true)
             {
                 dgv = panel_names_grid_view;
             }
-            else if (this.text_names_grid_view.Focused == true)
+            else if (this.text_names_grid_view.ContainsFocus == true)
             {
                 dgv = text_names_grid_view;
             }

@@ -971,6 +971,7 @@ namespace conventional_Configurator
             // panel_names_grid_view
             // 
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.panel_names_grid_view.AllowUserToAddRows = false;
             this.panel_names_grid_view.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
             this.panel_names_grid_view.BackgroundColor = System.Drawing.Color.White;
             this.panel_names_grid_view.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -1011,6 +1012,7 @@ namespace conventional_Configurator
             // text_names_grid_view
             // 
             dataGridViewCellStyle2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.text_names_grid_view.AllowUserToAddRows = false;
             this.text_names_grid_view.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle2;
             this.text_names_grid_view.BackgroundColor = System.Drawing.Color.White;
             this.text_names_grid_view.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
