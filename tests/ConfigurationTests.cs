@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace conventional_Configurator.Tests
@@ -29,6 +31,51 @@ namespace conventional_Configurator.Tests
             Assert.True(loaded.r_config.pca12_present);
             Assert.False(loaded.r_config.display_names);
             File.Delete(file);
+        }
+
+        [Fact]
+        public void Open_and_New_with_the_third_panel_chosen_show_the_chosen_panels_zones()
+        {
+            DataGridView grid = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            ComboBox selector = ProgramStart.OnWindow(() => ProgramStart.Field<ComboBox>("cb_tb_panel_selector"));
+            panel_configuration saved = new panel_configuration();
+            saved.clear_all();
+            saved.names.set_zone_text_name(65, "Boiler room");
+            string file = Path.GetTempFileName();
+            Assert.True(Files.Instance.Serialize(file, saved));
+
+            ProgramStart.OnWindow(() =>
+            {
+                ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick();
+                selector.SelectedIndex = 2;
+                ProgramStart.Call("refresh_all_zone_names");
+                // The open dialog is modal; a timer on the window's thread clicks its Open button.
+                ProgramStart.Field<OpenFileDialog>("openFileDialog1").FileName = file;
+                Timer accept = new Timer { Interval = 500 };
+                accept.Tick += (sender, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms)
+                    {
+                        if (dialog != ProgramStart.Form && dialog.AcceptButton != null)
+                        {
+                            accept.Stop();
+                            dialog.AcceptButton.PerformClick();
+                            return;
+                        }
+                    }
+                };
+                accept.Start();
+                ProgramStart.Field<ToolStripButton>("openToolStripButton").PerformClick();
+            });
+            File.Delete(file);
+
+            // Zone 66 is row 2 of the third panel.
+            Assert.Equal("Boiler room", ProgramStart.OnWindow(() => (string)grid.Rows[1].Cells[2].Value).TrimEnd());
+
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("newToolStripButton").PerformClick());
+            Assert.Equal(Convert.ToString(32 * ProgramStart.OnWindow(() => selector.SelectedIndex) + 1),
+                         ProgramStart.OnWindow(() => (string)grid.Rows[0].Cells[1].Value));
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick());
         }
 
         [Fact]

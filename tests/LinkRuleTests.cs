@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace conventional_Configurator.Tests
@@ -54,6 +55,15 @@ namespace conventional_Configurator.Tests
             overlong.Add(0x03);
             Assert.False(PanelFrames.Feed(overlong));
             Assert.True(PanelFrames.Feed(new byte[] { 0x02, 0x07, 0x03 }));
+        }
+
+        [Fact]
+        public void A_message_of_a_type_past_the_known_ones_shows_as_out_of_range()
+        {
+            ToolStripStatusLabel rx = ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripStatusLabel>("ts_sl_comms_rx"));
+            PanelFrames.Receive(PanelFrames.Frame(panel_protocol.IB_COMMS_MESS_TYPES.PC_COMMS_MESSAGE_PC_PROTOCOL, 0xF0, 0, 0, 0, 1, 20, 0));
+
+            Assert.Equal("Out Range", ProgramStart.OnWindow(() => rx.Text));
         }
 
         [Fact]

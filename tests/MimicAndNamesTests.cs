@@ -74,6 +74,31 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
+        public void A_cleared_name_cell_is_stored_as_blanks_and_takes_a_paste()
+        {
+            DataGridView zones = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            DataGridView panels = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("panel_names_grid_view"));
+            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick());
+            ProgramStart.Wait(() => ProgramStart.OnWindow(() => zones.Focus() && zones.Focused), 30);
+            ProgramStart.OnWindow(() =>
+            {
+                // A cell the user clears holds a null Value.
+                panels.Rows[2].Cells[1].Value = null;
+                ProgramStart.Call("panel_names_grid_view_CellEndEdit", panels, new DataGridViewCellEventArgs(1, 2));
+                ProgramStart.Field<ComboBox>("cb_tb_panel_selector").SelectedIndex = 0;
+                ProgramStart.Call("refresh_all_zone_names");
+                zones.Rows[3].Cells[2].Value = null;
+                zones.CurrentCell = zones.Rows[3].Cells[2];
+                Clipboard.SetText("Lift lobby\n");
+                ProgramStart.Field<ToolStripButton>("pasteToolStripButton").PerformClick();
+                ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick();
+            });
+
+            Assert.Equal(text_names.GetFixedLengthString("", 40), panel_protocol.Instance.panel_config.names.panel_names[2]);
+            Assert.Equal(text_names.GetFixedLengthString("Lift lobby", 40), panel_protocol.Instance.panel_config.names.zone_names[3]);
+        }
+
+        [Fact]
         public void Edit_text_names_gives_zone_32_and_panel_8_rows_that_show_their_names()
         {
             DataGridView zones = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));

@@ -21,6 +21,11 @@ namespace conventional_Configurator.Tests
             Bitmap black = (Bitmap)LED.LED_images.Instance.LED_ImageList.Images[(int)LED.LED_COLOURS.LED_BLACK];
             Assert.Equal(Color.Lime.ToArgb(), green.GetPixel(5, 5).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), black.GetPixel(5, 5).ToArgb());
+
+            // A square vertical LED is 12x30; its image fills it, down to the bottom.
+            Bitmap drawn = new Bitmap(12, 30);
+            ProgramStart.OnWindow(() => new LED(0, 0, LED.LED_COLOURS.LED_RED_SQ_VERTICAL, LED.FLASH_STATES.FLASH_STEADY).DrawToBitmap(drawn, new Rectangle(0, 0, 12, 30)));
+            Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(6, 25).ToArgb());
         }
 
         [Fact]

@@ -45,7 +45,8 @@ namespace conventional_Configurator
             private LED_images()
             {
                 LED_ImageList = new ImageList();
-                // 30x15 matches the horizontal LED size; images of other sizes are scaled to this.
+                // 30x15 matches the horizontal LED size; images of other sizes are scaled to this,
+                // and OnPaint draws them back at the LED's own size.
                 LED_ImageList.ImageSize = new Size(30, 15);
                 LED_ImageList.TransparentColor = ColorTranslator.FromHtml("#00FFFFFF");
                 LoadImages(LED_ImageList);
@@ -341,7 +342,7 @@ namespace conventional_Configurator
             if (this.Visible == true)
              {
                 Graphics g = e.Graphics;
-                g.DrawImage(this.get_image(), new Point(0, 0));
+                g.DrawImage(this.get_image(), this.ClientRectangle);
             }
         }
 

@@ -44,7 +44,7 @@ namespace conventional_Configurator
             {
                 last_message = value;
                 // see if we need to change the string
-                UpdateTextNames.ThreadSafeComms_rx_change(protocol_message_strings[(int)value]);
+                UpdateTextNames.ThreadSafeComms_rx_change(protocol_message_strings[Math.Min((int)value, (int)protocol_messages.MSG_OUT_RANGE)]);
             }
         }
 

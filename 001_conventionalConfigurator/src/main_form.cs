@@ -558,7 +558,7 @@ namespace conventional_Configurator
         {
             if (e.ColumnIndex == 1)
             {
-                update_panel_panel_data_string(panel_names_grid_view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), e.RowIndex);
+                update_panel_panel_data_string(Convert.ToString(panel_names_grid_view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value), e.RowIndex);
                 populate_panel_selector_box();
             }
         }
@@ -616,7 +616,7 @@ namespace conventional_Configurator
                     panel_protocol.Instance.panel_config.names.panel_names.Clear();
                     panel_protocol.Instance.panel_config.names = loaded_data.names;
                     UpdateTextNames.refresh_company_name();
-                    for (int idx = 0; idx < 32; ++idx)
+                    for (int idx = 0; idx < text_names.MAXIMUM_NUMBER_ZONE_TEXT_NAMES; ++idx)
                     {
                         UpdateTextNames.refresh_text_names(idx);
                     }
@@ -679,6 +679,7 @@ namespace conventional_Configurator
                 panel_protocol.Instance.panel_config.clear_all();
                 refresh_text_names();
                 populate_panel_selector_box();
+                refresh_all_zone_names();
                 refresh_display_from_repeater_confing();
                 // Must stay after refresh_text_names, which may change the company box and grid
                 // cells and so set requiresSaving through their change handlers.
@@ -802,7 +803,7 @@ namespace conventional_Configurator
                                 // name cells take pasted text.
                                 if (!cd.ReadOnly)
                                 {
-                                    if (cd.Value.ToString() != cells[j])
+                                    if (Convert.ToString(cd.Value) != cells[j])
                                     {
                                         cd.Value = Convert.ChangeType(cells[j], cd.ValueType);
                                         // Setting Value raises no CellEndEdit, so the name is
