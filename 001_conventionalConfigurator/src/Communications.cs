@@ -499,8 +499,10 @@ namespace conventional_Configurator
                 comms_serial_port.Parity = Parity.None;
                 comms_serial_port.StopBits = StopBits.One;
                 comms_serial_port.DataBits = 8;
+                comms_serial_port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
                 comms_serial_port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
                 comms_serial_port.Open();
+                comms_serial_port.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);
                 comms_serial_port.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
                 // Mono never raises DataReceived, so there a thread calls the handler while the port
                 // is open and bytes are waiting; the first open starts it for every later port.
@@ -669,11 +671,14 @@ namespace conventional_Configurator
                     List<Keys> keys = new List<Keys>();
 
                     // At most 4 keys go into one message. The rest stay queued for later calls.
-                    for (int i = 0; i < 4; i++)
+                    lock (keys_to_send)
                     {
-                        if (keys_to_send.Count != 0)
+                        for (int i = 0; i < 4; i++)
                         {
-                            keys.Add(keys_to_send.Dequeue());
+                            if (keys_to_send.Count != 0)
+                            {
+                                keys.Add(keys_to_send.Dequeue());
+                            }
                         }
                     }
 
@@ -835,7 +840,10 @@ namespace conventional_Configurator
         {
             if (connected)
             {
-                keys_to_send.Enqueue(key_to_add);
+                lock (keys_to_send)
+                {
+                    keys_to_send.Enqueue(key_to_add);
+                }
             }
         }
 

@@ -818,10 +818,10 @@ namespace conventional_Configurator
                                             panel_names_grid_view_CellEndEdit(dgv, pasted);
                                         }
                                     }
-                                    else
-                                    {
-                                        ++read_only_count;
-                                    }
+                                }
+                                else
+                                {
+                                    ++read_only_count;
                                 }
                             }
                             else
@@ -836,10 +836,10 @@ namespace conventional_Configurator
                     {
                         break;
                     }
-                    if (read_only_count > 0)
-                    {
-                        MessageBox.Show(string.Format("{0} updates failed due to read only column setting", read_only_count));
-                    }
+                }
+                if (read_only_count > 0)
+                {
+                    MessageBox.Show(string.Format("{0} updates failed due to read only column setting", read_only_count));
                 }
             }
             catch (FormatException)
