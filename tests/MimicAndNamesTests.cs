@@ -52,16 +52,21 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void Names_pasted_into_the_zone_grid_are_stored_in_the_configuration()
+        public void Names_pasted_into_the_zone_grid_are_stored_in_the_configuration_as_is_a_cleared_name()
         {
             DataGridView grid = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
+            DataGridView panels = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("panel_names_grid_view"));
             ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick());
             // Paste goes to the grid that has the focus, which it gets once the window is active.
             ProgramStart.Wait(() => ProgramStart.OnWindow(() => grid.Focus() && grid.Focused), 30);
             ProgramStart.OnWindow(() =>
             {
+                // A cell the user clears holds a null Value.
+                panels.Rows[2].Cells[1].Value = null;
+                ProgramStart.Call("panel_names_grid_view_CellEndEdit", panels, new DataGridViewCellEventArgs(1, 2));
                 ProgramStart.Field<ComboBox>("cb_tb_panel_selector").SelectedIndex = 2;
                 ProgramStart.Call("refresh_all_zone_names");
+                grid.Rows[5].Cells[2].Value = null;
                 grid.CurrentCell = grid.Rows[4].Cells[2];
                 Clipboard.SetText("North stair\nSouth stair\n");
                 ProgramStart.Field<ToolStripButton>("pasteToolStripButton").PerformClick();
@@ -71,31 +76,7 @@ namespace conventional_Configurator.Tests
             // The third panel starts at zone 65, so rows 5 and 6 are zones 69 and 70.
             Assert.Equal(text_names.GetFixedLengthString("North stair", 40), panel_protocol.Instance.panel_config.names.zone_names[68]);
             Assert.Equal(text_names.GetFixedLengthString("South stair", 40), panel_protocol.Instance.panel_config.names.zone_names[69]);
-        }
-
-        [Fact]
-        public void A_cleared_name_cell_is_stored_as_blanks_and_takes_a_paste()
-        {
-            DataGridView zones = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("text_names_grid_view"));
-            DataGridView panels = ProgramStart.OnWindow(() => ProgramStart.Field<DataGridView>("panel_names_grid_view"));
-            ProgramStart.OnWindow(() => ProgramStart.Field<ToolStripButton>("ts_button_show_names").PerformClick());
-            ProgramStart.Wait(() => ProgramStart.OnWindow(() => zones.Focus() && zones.Focused), 30);
-            ProgramStart.OnWindow(() =>
-            {
-                // A cell the user clears holds a null Value.
-                panels.Rows[2].Cells[1].Value = null;
-                ProgramStart.Call("panel_names_grid_view_CellEndEdit", panels, new DataGridViewCellEventArgs(1, 2));
-                ProgramStart.Field<ComboBox>("cb_tb_panel_selector").SelectedIndex = 0;
-                ProgramStart.Call("refresh_all_zone_names");
-                zones.Rows[3].Cells[2].Value = null;
-                zones.CurrentCell = zones.Rows[3].Cells[2];
-                Clipboard.SetText("Lift lobby\n");
-                ProgramStart.Field<ToolStripButton>("pasteToolStripButton").PerformClick();
-                ProgramStart.Field<ToolStripButton>("tsb_fascia").PerformClick();
-            });
-
             Assert.Equal(text_names.GetFixedLengthString("", 40), panel_protocol.Instance.panel_config.names.panel_names[2]);
-            Assert.Equal(text_names.GetFixedLengthString("Lift lobby", 40), panel_protocol.Instance.panel_config.names.zone_names[3]);
         }
 
         [Fact]
