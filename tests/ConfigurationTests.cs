@@ -9,7 +9,7 @@ namespace conventional_Configurator.Tests
     public class ConfigurationTests
     {
         [Fact]
-        public void J10_a_saved_configuration_file_restores_names_and_repeater_options()
+        public void A_saved_configuration_file_restores_names_and_repeater_options()
         {
             panel_configuration saved = new panel_configuration();
             saved.clear_all();

@@ -6,7 +6,7 @@ using Xunit;
 namespace conventional_Configurator.Tests
 {
     /// <summary>
-    /// The jobs over the link, against the panel stand-in that stubs/panel/run-with-panel.sh
+    /// The panel link, against the panel stand-in that stubs/panel/run-with-panel.sh
     /// starts with its default options: LCD MIMIC board, alarm LED steady, disable LED slower.
     /// Once connected the link polls without end, so these run on their own (trait panel=live),
     /// apart from the tests that feed the receiver directly.
@@ -45,7 +45,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J2_connect_finds_the_panel_and_shows_its_board_type()
+        public void Connect_finds_the_panel_and_shows_its_board_type()
         {
             Connect();
 
@@ -56,7 +56,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J3_the_mimic_shows_the_panels_lcd_lines_and_leds()
+        public void The_mimic_shows_the_panels_lcd_lines_and_leds()
         {
             Connect();
             TextBox lcd = ProgramStart.OnWindow(() => ProgramStart.Field<TextBox>("tb_LCD_display"));
@@ -70,7 +70,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J4_a_click_and_a_held_key_reach_the_panel()
+        public void A_click_and_a_held_key_reach_the_panel()
         {
             Connect();
 
@@ -84,7 +84,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J5_set_clock_sends_the_pcs_time_to_the_panel()
+        public void Set_clock_sends_the_pcs_time_to_the_panel()
         {
             Connect();
 
@@ -94,7 +94,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J7_J8_names_sent_to_the_panel_are_read_back()
+        public void Names_sent_to_the_panel_are_read_back()
         {
             Connect();
             text_names names = panel_protocol.Instance.panel_config.names;
@@ -119,7 +119,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J9_repeater_options_are_sent_to_the_panel()
+        public void Repeater_options_are_sent_to_the_panel()
         {
             Connect();
 
@@ -141,7 +141,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J11_disablements_for_a_networked_panel_are_sent()
+        public void Disablements_for_a_networked_panel_are_sent()
         {
             Connect();
 

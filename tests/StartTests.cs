@@ -10,7 +10,7 @@ namespace conventional_Configurator.Tests
     public class StartTests
     {
         [Fact]
-        public void J1_main_window_opens_on_the_fascia_view_with_its_images_and_leds()
+        public void Main_window_opens_on_the_fascia_view_with_its_images_and_leds()
         {
             Assert.True(ProgramStart.OnWindow(() => ProgramStart.Field<Panel>("pnl_fascia_panel").Visible));
             Assert.False(ProgramStart.OnWindow(() => ProgramStart.Field<Panel>("text_names_panel").Visible));
@@ -29,7 +29,7 @@ namespace conventional_Configurator.Tests
         }
 
         [Fact]
-        public void J12_install_driver_starts_the_dpinst_for_this_os()
+        public void Install_driver_starts_the_dpinst_for_this_os()
         {
             string folder = Path.GetDirectoryName(typeof(StartTests).Assembly.Location);
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "install_driver.exe") + "\"");
