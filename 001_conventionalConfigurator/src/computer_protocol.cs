@@ -68,8 +68,8 @@ namespace conventional_Configurator
         protocol_messages last_message;
 
         // header addresses
-        private const panel_protocol.REMOTE_BOARD_ADDRESS PC_ADDRESS_COMPUTER = (panel_protocol.REMOTE_BOARD_ADDRESS)0xF0;
-        private const panel_protocol.REMOTE_BOARD_ADDRESS PC_ADDRESS_BROADCAST = (panel_protocol.REMOTE_BOARD_ADDRESS)0xFF;
+        private const panel_protocol.REMOTE_BOARD_ADDRESS PC_ADDRESS_COMPUTER = panel_protocol.REMOTE_BOARD_ADDRESS.REMOTE_ADDRESS_PC;
+        private const panel_protocol.REMOTE_BOARD_ADDRESS PC_ADDRESS_BROADCAST = panel_protocol.REMOTE_BOARD_ADDRESS.REMOTE_ADDRESS_GLOBAL;
 
         // singleton code starts here
         private static object syncRoot = new object();
@@ -135,7 +135,7 @@ namespace conventional_Configurator
 
             now = DateTime.Now;
 
-            const int msg_type = (int)protocol_messages.MSG_TIME_DATE;
+            const protocol_messages msg_type = protocol_messages.MSG_TIME_DATE;
 
             const panel_protocol.REMOTE_BOARD_ADDRESS board_from = 0;
             const panel_protocol.REMOTE_BOARD_ADDRESS board_to = 0;
@@ -147,7 +147,7 @@ namespace conventional_Configurator
             const bool first_config = false;
             const bool last_config = false;
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       nw_to,
                                                       nw_from,
                                                       board_to,
@@ -176,7 +176,7 @@ namespace conventional_Configurator
 
         public List<byte> build_welcome_msg()
         {
-            const int msg_type = (int)protocol_messages.MSG_WELCOME;
+            const protocol_messages msg_type = protocol_messages.MSG_WELCOME;
 
             const panel_protocol.REMOTE_BOARD_ADDRESS nw_from = PC_ADDRESS_COMPUTER;
             const panel_protocol.REMOTE_BOARD_ADDRESS nw_to = PC_ADDRESS_BROADCAST;
@@ -187,7 +187,7 @@ namespace conventional_Configurator
             const bool first_config = false;
             const bool last_config = false;
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       nw_to,
                                                       nw_from,
                                                       board_to,
@@ -204,7 +204,7 @@ namespace conventional_Configurator
 
         public List<byte> build_request_lcd_line(byte line_number)
         {
-            const int msg_type = (int)protocol_messages.MSG_LCD;
+            const protocol_messages msg_type = protocol_messages.MSG_LCD;
 
             const panel_protocol.REMOTE_BOARD_ADDRESS board_from = 0;
             const panel_protocol.REMOTE_BOARD_ADDRESS board_to = 0;
@@ -216,7 +216,7 @@ namespace conventional_Configurator
             // The request goes to the address the panel gave in its welcome message.
             panel_protocol.REMOTE_BOARD_ADDRESS nw_to = (panel_protocol.REMOTE_BOARD_ADDRESS)panel_protocol.Instance.panel_status.address;
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       nw_to,
                                                       nw_from,
                                                       board_to,
@@ -235,7 +235,7 @@ namespace conventional_Configurator
 
         public List<byte> build_disablements(panel_protocol.REMOTE_BOARD_ADDRESS address_to, uint disablement_flags)
         {
-            const int msg_type = (int)protocol_messages.MSG_ISOLATION_MESSAGE;
+            const protocol_messages msg_type = protocol_messages.MSG_ISOLATION_MESSAGE;
 
             // Here the network from address is the panel's own address and the PC address goes in
             // board_from, unlike the other builders.
@@ -247,7 +247,7 @@ namespace conventional_Configurator
             const bool first_config = false;
             const bool last_config = false;
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       address_to,
                                                       nw_from,
                                                       0,
@@ -276,7 +276,7 @@ namespace conventional_Configurator
 
         public List<byte> build_null_poll()
         {
-            const int msg_type = (int)protocol_messages.MSG_NOT_HANDLED;
+            const protocol_messages msg_type = protocol_messages.MSG_NOT_HANDLED;
 
             panel_protocol.REMOTE_BOARD_ADDRESS nw_to = (panel_protocol.REMOTE_BOARD_ADDRESS)panel_protocol.Instance.panel_status.address;
 
@@ -288,7 +288,7 @@ namespace conventional_Configurator
             const bool first_config = false;
             const bool last_config = false;
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       nw_to,
                                                       nw_from,
                                                       board_to,
@@ -391,7 +391,7 @@ namespace conventional_Configurator
                 // and null is returned, while the state still moves on.
                 if (null != text_name_bytes)
                 {
-                    const int msg_type = (int)protocol_messages.MSG_TEXT_NAMES;
+                    const protocol_messages msg_type = protocol_messages.MSG_TEXT_NAMES;
 
                     const panel_protocol.REMOTE_BOARD_ADDRESS board_to = 0;
                     const panel_protocol.REMOTE_BOARD_ADDRESS board_from = 0;
@@ -403,7 +403,7 @@ namespace conventional_Configurator
 
                     panel_protocol.REMOTE_BOARD_ADDRESS nw_to = (panel_protocol.REMOTE_BOARD_ADDRESS)panel_protocol.Instance.panel_status.address;
 
-                    message = build_pc_prot_header((protocol_messages)msg_type,
+                    message = build_pc_prot_header(msg_type,
                                                    nw_to,
                                                    nw_from,
                                                    board_to,
@@ -458,7 +458,7 @@ namespace conventional_Configurator
                     break;
             }
 
-            const int msg_type = (int)protocol_messages.MSG_TEXT_NAMES_UPLOAD;
+            const protocol_messages msg_type = protocol_messages.MSG_TEXT_NAMES_UPLOAD;
             panel_protocol.REMOTE_BOARD_ADDRESS nw_to = (panel_protocol.REMOTE_BOARD_ADDRESS)panel_protocol.Instance.panel_status.address;
 
             const panel_protocol.REMOTE_BOARD_ADDRESS board_to = 0;
@@ -470,7 +470,7 @@ namespace conventional_Configurator
             const bool last_config = false;
 
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       nw_to,
                                                       nw_from,
                                                       board_to,
@@ -492,7 +492,7 @@ namespace conventional_Configurator
 
         public List<byte> build_repeater_configuration()
         {
-            const int msg_type = (int)protocol_messages.MSG_REPEATER_CONFIGURATION;
+            const protocol_messages msg_type = protocol_messages.MSG_REPEATER_CONFIGURATION;
 
             panel_protocol.REMOTE_BOARD_ADDRESS nw_to = (panel_protocol.REMOTE_BOARD_ADDRESS)panel_protocol.Instance.panel_status.address;
 
@@ -505,7 +505,7 @@ namespace conventional_Configurator
             const bool last_config = false;
 
 
-            List<byte> message = build_pc_prot_header((protocol_messages)msg_type,
+            List<byte> message = build_pc_prot_header(msg_type,
                                                       nw_to,
                                                       nw_from,
                                                       board_to,
@@ -587,7 +587,7 @@ namespace conventional_Configurator
                 flags |= 0x04;
             }
 
-            ret.Add((byte)flags);
+            ret.Add(flags);
 
             return ret;
 

@@ -190,14 +190,7 @@ namespace conventional_Configurator
 
         public bool ib_comms_dl_receive(byte rxByte)
         {
-            bool msg_complete = false;
-
-            msg_complete = ib_comms_dl_decode(rxByte);
-            if (msg_complete)
-            {
-            }
-
-            return msg_complete;
+            return ib_comms_dl_decode(rxByte);
         }
 
         public bool f_last_was_esc = false;
@@ -322,7 +315,6 @@ namespace conventional_Configurator
 
         public List<byte> build_send_connect()
         {
-            uint crc = crc32.Instance.reset();
             System.Diagnostics.Debug.WriteLine("Build Connect");
 
             return build_pc_message(computer_protocol.protocol_messages.MSG_WELCOME);
@@ -340,7 +332,7 @@ namespace conventional_Configurator
             // The CRC is reset for each message, so every frame's check starts from the same seed.
             uint crc = crc32.Instance.reset();
 
-            List<byte> send_message_list = this.build_header_packet((uint)0, REMOTE_BOARD_ADDRESS.REMOTE_BOARD_MAIN_BOARD,
+            List<byte> send_message_list = this.build_header_packet(0, REMOTE_BOARD_ADDRESS.REMOTE_BOARD_MAIN_BOARD,
                                                                         REMOTE_BOARD_ADDRESS.REMOTE_ADDRESS_PC,
                                                                         IB_COMMS_MESS_TYPES.PC_COMMS_MESSAGE_PC_PROTOCOL);
 
@@ -459,7 +451,7 @@ namespace conventional_Configurator
         {
             uint crc = crc32.Instance.reset();
             //General Packet	
-            byte[] send_nul_poll = new byte[] {   0x04,  
+            byte[] key_packet_header = new byte[] {   0x04,  
 						                            0x00,    
 						                            0xF0, 
 						                            0x02, 
@@ -469,10 +461,10 @@ namespace conventional_Configurator
 						                            0x00, 
 						                            0x00};
             // More than 252 keys would overflow this byte count.
-            send_nul_poll[0] = (byte)(3 + (byte)(key_to_send.Count));
+            key_packet_header[0] = (byte)(3 + key_to_send.Count);
 
   		    //Build message
-		    List<byte> send_byte_list =  new List<byte>(send_nul_poll);
+		    List<byte> send_byte_list =  new List<byte>(key_packet_header);
             foreach(Keys key in key_to_send)
             {
                 send_byte_list.Add((byte)(key.curr_key));
@@ -496,7 +488,7 @@ namespace conventional_Configurator
         {
             uint crc = crc32.Instance.reset();
 
-            List<byte> send_message_list = this.build_header_packet((uint)0, REMOTE_BOARD_ADDRESS.REMOTE_BOARD_MAIN_BOARD,
+            List<byte> send_message_list = this.build_header_packet(0, REMOTE_BOARD_ADDRESS.REMOTE_BOARD_MAIN_BOARD,
                                                                         REMOTE_BOARD_ADDRESS.REMOTE_ADDRESS_PC,
                                                                         IB_COMMS_MESS_TYPES.PC_COMMS_MESSAGE_PC_PROTOCOL);
 
@@ -526,31 +518,31 @@ namespace conventional_Configurator
         public List<byte> check_esc_characters(List<byte> msg_to_send)
         {
             List<byte> esc_char_list = new List<byte>();
-            esc_char_list.Add((byte)2);
+            esc_char_list.Add(IB_COMMS_STX);
 
             foreach (byte b in msg_to_send)
             {
                 if (IB_COMMS_ESC == b)
                 {
-                    esc_char_list.Add((byte)IB_COMMS_ESC);
-                    esc_char_list.Add((byte)IB_COMMS_ESC_FOLLOWER);
+                    esc_char_list.Add(IB_COMMS_ESC);
+                    esc_char_list.Add(IB_COMMS_ESC_FOLLOWER);
                 }
                 else if (IB_COMMS_STX == b)
                 {
-                    esc_char_list.Add((byte)IB_COMMS_ESC);
-                    esc_char_list.Add((byte)IB_COMMS_STX_FOLLOWER);
+                    esc_char_list.Add(IB_COMMS_ESC);
+                    esc_char_list.Add(IB_COMMS_STX_FOLLOWER);
                 }
                 else if (IB_COMMS_ETX == b)
                 {
-                    esc_char_list.Add((byte)IB_COMMS_ESC);
-                    esc_char_list.Add((byte)IB_COMMS_ETX_FOLLOWER);
+                    esc_char_list.Add(IB_COMMS_ESC);
+                    esc_char_list.Add(IB_COMMS_ETX_FOLLOWER);
                 }
                 else
                 {
                     esc_char_list.Add(b);
                 }
             }
-            esc_char_list.Add((byte)3);
+            esc_char_list.Add(IB_COMMS_ETX);
 
             return esc_char_list;
         }
@@ -562,9 +554,6 @@ namespace conventional_Configurator
         public bool process_message()
         {
             bool message_ok = false;
-            int lngth = msg_data[1];
-            REMOTE_BOARD_ADDRESS to = (REMOTE_BOARD_ADDRESS)msg_data[2];
-            REMOTE_BOARD_ADDRESS from = (REMOTE_BOARD_ADDRESS)msg_data[3];
 
             switch ((IB_COMMS_MESS_TYPES)msg_data[4])
             {
