@@ -190,7 +190,7 @@ namespace conventional_Configurator
                     case panel_protocol.text_name_download_states.zone_names:
                         // Zone names are listed only while the number is below 255. Beyond that
                         // only the number is shown.
-                        if (curr_text_name < 255)
+                        if (curr_text_name < text_names.MAXIMUM_NUMBER_ZONE_TEXT_NAMES)
                         {
                             sb.Append(": " + panel_protocol.Instance.panel_config.names.zone_names.ElementAt(curr_text_name - 1));
                         }
@@ -199,7 +199,7 @@ namespace conventional_Configurator
                         break;
                     case panel_protocol.text_name_download_states.panel_names:
                         // Panel names are listed only for numbers 1 to 15.
-                        if (curr_text_name < 16)
+                        if (curr_text_name < text_names.MAXIMUM_NUMBER_PANEL_TEXT_NAMES)
                         {
                             sb.Append(": " + panel_protocol.Instance.panel_config.names.panel_names.ElementAt(curr_text_name - 1));
                         }

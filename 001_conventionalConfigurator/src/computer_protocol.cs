@@ -315,7 +315,7 @@ namespace conventional_Configurator
 
             // Numbers above 255 mean the whole set has been sent, so null is returned and the
             // state is left as it is.
-            if (text_name_number <= 255)
+            if (text_name_number <= text_names.MAXIMUM_NUMBER_ZONE_TEXT_NAMES)
             {
                 // The next number to send is normally one more; the checks below reset it to 1
                 // when a group ends.
@@ -372,7 +372,7 @@ namespace conventional_Configurator
                         }
 
                         // Zone 255 ends the zone group, and panel names follow.
-                        if (text_name_number == 255)
+                        if (text_name_number == text_names.MAXIMUM_NUMBER_ZONE_TEXT_NAMES)
                         {
                             last_message = true;
                             temp_text_name_number = 1;
@@ -703,11 +703,11 @@ namespace conventional_Configurator
                         TextNameNumber += msg_to_proc[offset++] << 8;
 
                         // work out what size we actually have dependent on the text name type
-                        int textNameLength = 40;
+                        int textNameLength = text_names.MAXIMUM_NUMBER_CHARACTERS_PER_ZONE_NAME;
 
                         if (NameType == TEXT_NAME_T.TEXT_NAME_TYPE_PANEL_NAME)
                         {
-                            textNameLength = 16;
+                            textNameLength = text_names.MAXIMUM_NUMBER_CHARACTERS_PER_PANEL_NAME;
                         }
 
                         if (msg_to_proc.Count < offset + textNameLength)
@@ -718,7 +718,7 @@ namespace conventional_Configurator
                         // Zone names are numbered 1 to 255 and stored at index number minus 1, so
                         // zero or higher values would fall outside the table.
                         if (NameType == TEXT_NAME_T.TEXT_NAME_TYPE_ZONE_NAME &&
-                            (TextNameNumber < 1 || TextNameNumber > 255))
+                            (TextNameNumber < 1 || TextNameNumber > text_names.MAXIMUM_NUMBER_ZONE_TEXT_NAMES))
                         {
                             break;
                         }
@@ -753,7 +753,7 @@ namespace conventional_Configurator
 
                                     // Zone 255 is the last zone, so the upload moves on to panel
                                     // name 1 next.
-                                    if (TextNameNumber == 255)
+                                    if (TextNameNumber == text_names.MAXIMUM_NUMBER_ZONE_TEXT_NAMES)
                                     {
                                         nextTextState = panel_protocol.text_name_download_states.u_panel_names;
                                         NextTextNumber = 1;

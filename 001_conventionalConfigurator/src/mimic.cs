@@ -85,10 +85,7 @@ namespace conventional_Configurator
             // position is read by indexing with it.
             current_type = FASCIA_TYPES.FASCIA_LCD_REPEATER;
 
-            Point zeroplace;
-            zeroplace = new Point();
-
-            zeroplace = Mimic.Fascia_LED_pos.Instance.fire[(int)current_type];
+            Point zeroplace = Mimic.Fascia_LED_pos.Instance.fire[(int)current_type];
 
             /*
              *      LED constructor
@@ -118,12 +115,12 @@ namespace conventional_Configurator
             this.fare = new LED();
             this.access = new LED(420, 365, LED.LED_COLOURS.LED_YELLOW, LED.FLASH_STATES.FLASH_FAST);
 
-            zone_alarm = new LED[32];
-            zone_fault = new LED[32];
+            zone_alarm = new LED[text_names.NUMBER_NAMES_PER_PANEL];
+            zone_fault = new LED[text_names.NUMBER_NAMES_PER_PANEL];
 
             this.buzzer = false;
 
-            for (int count = 0; count < 32; count++)
+            for (int count = 0; count < text_names.NUMBER_NAMES_PER_PANEL; count++)
             {
                 this.zone_alarm[count] = new LED();
                 this.zone_fault[count] = new LED();

@@ -188,7 +188,7 @@ namespace conventional_Configurator
             {
                 // Only the upper bound is checked. A negative offset, or an offset past the
                 // current list size, throws inside the try and is reported as false.
-                if (offset < (int)MAXIMUM_NUMBER_ZONE_TEXT_NAMES)
+                if (offset < MAXIMUM_NUMBER_ZONE_TEXT_NAMES)
                 {
                     zone_names[offset] = GetFixedLengthString(value, MAXIMUM_NUMBER_CHARACTERS_PER_ZONE_NAME);
                     r_val = true;
@@ -208,7 +208,7 @@ namespace conventional_Configurator
 
             try
             {
-                if (offset < (int)MAXIMUM_NUMBER_PANEL_TEXT_NAMES)
+                if (offset < MAXIMUM_NUMBER_PANEL_TEXT_NAMES)
                 {
                     // This pads to the zone-name length of 40, the same as default_panel_names.
                     panel_names[offset] = GetFixedLengthString(value, MAXIMUM_NUMBER_CHARACTERS_PER_ZONE_NAME);
