@@ -65,11 +65,11 @@ namespace conventional_Configurator
             this.panel_disablements.Location = q;
             this.panel_disablements.Parent = this;
 
-            zone_cb = new CheckBox[32];
+            zone_cb = new CheckBox[text_names.NUMBER_NAMES_PER_PANEL];
             // Zones 1..16 go in the left column (X 20) and zones 17..32 in the right (X 120). Both
             // columns start at Y 50 and step 20: zones 1 and 17 sit at Y 50, zones 16 and 32 at Y
             // 350.
-            for( int i = 0; i < 32; ++i)
+            for( int i = 0; i < text_names.NUMBER_NAMES_PER_PANEL; ++i)
             {
                 if (i > 15)
                 {
@@ -157,7 +157,7 @@ namespace conventional_Configurator
             }
         }
         #region update_datagrids_of_text_names
-        public delegate void refresh_zone_nameDelegate(int strMessage);
+        public delegate void refresh_zone_nameDelegate(int number);
         //
         //  One Zone has been changed  so only refresh that.
         public void refresh_zone_name(int zone_number)
@@ -177,11 +177,11 @@ namespace conventional_Configurator
                     // a 1-based zone number and returns a 1-based row. Example: index 40 with the
                     // second panel selected gives zone 41, 41 - 32 = 9, so grid row 8 is updated.
                     // Zones on other panels give -1 and are skipped.
-                    int jj = get_zone_offset(zone_number + 1);
-                    if ((jj != -1) && (jj < 33))
+                    int row = get_zone_offset(zone_number + 1);
+                    if ((row != -1) && (row < 33))
                     {
-                        text_names_grid_view.Rows[jj-1].Cells[0].Value = Convert.ToString(jj);
-                        text_names_grid_view.Rows[jj-1].Cells[2].Value = panel_protocol.Instance.panel_config.names.zone_names.ElementAt(zone_number);
+                        text_names_grid_view.Rows[row-1].Cells[0].Value = Convert.ToString(row);
+                        text_names_grid_view.Rows[row-1].Cells[2].Value = panel_protocol.Instance.panel_config.names.zone_names.ElementAt(zone_number);
                     }
                 }
             }
@@ -195,8 +195,8 @@ namespace conventional_Configurator
             bool result = false;
 
             int panel_idx = get_selected_idx();
-            int lower_bar = 32 * panel_idx;
-            int upper_bar = 32 * (panel_idx + 1);
+            int lower_bar = text_names.NUMBER_NAMES_PER_PANEL * panel_idx;
+            int upper_bar = text_names.NUMBER_NAMES_PER_PANEL * (panel_idx + 1);
             if ((zone_number > lower_bar) && (zone_number <= upper_bar))
             {
                 result = true;
@@ -214,7 +214,7 @@ namespace conventional_Configurator
             if (is_zone_number_displayed(zone_number) == true)
             {
                 int panel_idx = get_selected_idx();
-                int lower_bar = 32 * panel_idx;
+                int lower_bar = text_names.NUMBER_NAMES_PER_PANEL * panel_idx;
                 result = zone_number - lower_bar;
             }
             return result;
@@ -226,7 +226,7 @@ namespace conventional_Configurator
         {
             // offset is a 1-based panel number here, unlike the 0-based row index that
             // update_panel_panel_data_string takes.
-            if (offset < 16)
+            if (offset < text_names.MAXIMUM_NUMBER_PANEL_TEXT_NAMES)
             {
                 if (panel_names_grid_view.InvokeRequired)
                 {
@@ -279,7 +279,7 @@ namespace conventional_Configurator
             }
            //  immdediately this method is called there won't be a selected offset untill the user selects one.  hence the use of the
            //  previous item for the combo box.
-           if (curr_item == -1 || curr_item >= 16)
+           if (curr_item == -1 || curr_item >= text_names.MAXIMUM_NUMBER_PANEL_TEXT_NAMES)
            {
                cb_tb_panel_selector.SelectedIndex = 0;
            }
@@ -306,8 +306,8 @@ namespace conventional_Configurator
             // the name. Example: the third panel (index 2) shows zones 65..96 with names from
             // zone_names[64..95].
             int panel_selected = get_selected_idx();
-            int zone_offset = 32 * panel_selected;
-            for (int zone_pointer = 0; zone_pointer < 32; ++zone_pointer)
+            int zone_offset = text_names.NUMBER_NAMES_PER_PANEL * panel_selected;
+            for (int zone_pointer = 0; zone_pointer < text_names.NUMBER_NAMES_PER_PANEL; ++zone_pointer)
             {
                 text_names_grid_view.Rows[zone_pointer].Cells[1].Value = Convert.ToString(zone_offset + zone_pointer + 1);
                 text_names_grid_view.Rows[zone_pointer].Cells[0].Value = Convert.ToString(zone_pointer + 1);
@@ -369,7 +369,7 @@ namespace conventional_Configurator
             Size s1 = new Size(1160, 560);
             // Scaled to 1160 x 560, the same width as pnl_fascia_panel.
             Bitmap b1 = new Bitmap(LCD_repeater_image, s1);
-            pb_fascia_image.Image = (Image)b1;
+            pb_fascia_image.Image = b1;
             pb_fascia_image.Size = s1;
             pb_fascia_image.Location = p1;
             pb_fascia_image.Parent = this.pnl_fascia_panel;
@@ -476,7 +476,7 @@ namespace conventional_Configurator
         {
             // Stored padded to 40 characters, the same limit the zone name column enforces on
             // typing.
-            panel_protocol.Instance.panel_config.names.set_zone_text_name(offset, GetFixedLengthString (text, 40));
+            panel_protocol.Instance.panel_config.names.set_zone_text_name(offset, GetFixedLengthString (text, text_names.MAXIMUM_NUMBER_CHARACTERS_PER_ZONE_NAME));
        }
 
         //
@@ -484,11 +484,11 @@ namespace conventional_Configurator
         //
         private void update_panel_panel_data_string(string text, int offset)
         {
-            if (offset < 16)
+            if (offset < text_names.MAXIMUM_NUMBER_PANEL_TEXT_NAMES)
             {
                 // Padded to 40 even though the grid limits panel names to 16 characters. offset is
                 // the 0-based grid row.
-                panel_protocol.Instance.panel_config.names.set_panel_text_name(offset, GetFixedLengthString(text, 40));
+                panel_protocol.Instance.panel_config.names.set_panel_text_name(offset, GetFixedLengthString(text, text_names.MAXIMUM_NUMBER_CHARACTERS_PER_ZONE_NAME));
             }
         }
 
@@ -501,7 +501,7 @@ namespace conventional_Configurator
             {
                 // Example: with the fourth panel selected (index 3), row 5 gives offset 101, the
                 // name of zone 102.
-                int curr_offset = cb_tb_panel_selector.SelectedIndex * 32;
+                int curr_offset = cb_tb_panel_selector.SelectedIndex * text_names.NUMBER_NAMES_PER_PANEL;
                 curr_offset += e.RowIndex;
                 string temp_string = string.Empty;
                 // A cleared cell has a null Value and is stored as 40 spaces.
@@ -542,7 +542,7 @@ namespace conventional_Configurator
         private int build_disablements()
         {
             int result = 0;
-            for (int i = 0; i < 32; ++ i)
+            for (int i = 0; i < text_names.NUMBER_NAMES_PER_PANEL; ++ i)
             {
                 if (zone_cb[i].Checked == true)
                 {
@@ -708,7 +708,7 @@ namespace conventional_Configurator
         private void setup_text_edit_view()
         {
             //  32 Rows for the zones of one panel and 8 Rows for the Panel Names.
-            this.text_names_grid_view.RowCount = 32;
+            this.text_names_grid_view.RowCount = text_names.NUMBER_NAMES_PER_PANEL;
             // Must be set before refresh_text_names, which indexes Rows directly.
             this.panel_names_grid_view.RowCount = 8;
             //  Refresh the grid widgets after loading
@@ -723,12 +723,12 @@ namespace conventional_Configurator
             text_names_grid_view.Columns[1].ReadOnly = true;
             text_names_grid_view.Columns[2].ReadOnly = false;
             // Restrict the cell text length to 40 chars )
-            (text_names_grid_view.Columns[2] as DataGridViewTextBoxColumn).MaxInputLength = 40;
+            (text_names_grid_view.Columns[2] as DataGridViewTextBoxColumn).MaxInputLength = text_names.MAXIMUM_NUMBER_CHARACTERS_PER_ZONE_NAME;
 
             panel_names_grid_view.Columns[0].ReadOnly = true;
             panel_names_grid_view.Columns[1].ReadOnly = false;
             // Restrict the cell text length to 16 chars )
-            (panel_names_grid_view.Columns[1] as DataGridViewTextBoxColumn).MaxInputLength = 16;
+            (panel_names_grid_view.Columns[1] as DataGridViewTextBoxColumn).MaxInputLength = text_names.MAXIMUM_NUMBER_CHARACTERS_PER_PANEL_NAME;
 
             // Listen to changes to the Company  (textBox)
             tb_company_name.TextChanged += new EventHandler(SomethingChanged);
@@ -772,23 +772,22 @@ namespace conventional_Configurator
             try
             {
                 string t = Clipboard.GetText();            //get clipboard text
-                string r = t;
 
-                string[] lines = r.Split('\n');            //split into lines
+                string[] lines = t.Split('\n');            //split into lines
                 int read_only_count = 0;
 
-                int i = 0, j, c, r2;
+                int j, column, row;
                 // Pasting starts at the current cell and moves down one row per line. It stops at
                 // the first empty line or after the last grid row, so a trailing newline ends it
                 // cleanly.
-                r2 = dgv.CurrentCell.RowIndex;             //start row
-                c = dgv.CurrentCell.ColumnIndex;           //start column
+                row = dgv.CurrentCell.RowIndex;             //start row
+                column = dgv.CurrentCell.ColumnIndex;           //start column
 
                 //  Each line of the copied data is separated by a space character 
                 foreach (string line in lines)
                 {
                     //  Start below the current cell 
-                    if ((r2 < dgv.RowCount) && (line.Length > 0))
+                    if ((row < dgv.RowCount) && (line.Length > 0))
                     {
                         string[] cells = line.Split('\t');     //split each line into the cells
                         // Cells past the last column are dropped, and the rest of that line is
@@ -796,9 +795,9 @@ namespace conventional_Configurator
                         for (j = 0; j < cells.GetLength(0); ++j)
                         {
                             //  Process a whole row before moving down a row
-                            if ((c + j) < dgv.ColumnCount)
+                            if ((column + j) < dgv.ColumnCount)
                             {
-                                DataGridViewCell cd = dgv[c + j, r2];
+                                DataGridViewCell cd = dgv[column + j, row];
                                 // Read-only columns such as the zone numbers are skipped, so only
                                 // name cells take pasted text.
                                 if (!cd.ReadOnly)
@@ -808,7 +807,7 @@ namespace conventional_Configurator
                                         cd.Value = Convert.ChangeType(cells[j], cd.ValueType);
                                         // Setting Value raises no CellEndEdit, so the name is
                                         // stored the way an edit of the cell stores it.
-                                        DataGridViewCellEventArgs pasted = new DataGridViewCellEventArgs(c + j, r2);
+                                        DataGridViewCellEventArgs pasted = new DataGridViewCellEventArgs(column + j, row);
                                         if (dgv == text_names_grid_view)
                                         {
                                             text_names_grid_view_CellEndEdit(dgv, pasted);
@@ -830,7 +829,7 @@ namespace conventional_Configurator
                             }   
                             
                         }
-                        r2++;
+                        row++;
                     }
                     else
                     {
