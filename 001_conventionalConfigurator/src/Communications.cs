@@ -119,7 +119,7 @@ namespace conventional_Configurator
         /// Bit set or count passed on as uint to build_send_disablements, held here until the next
         /// send slot.
         /// </summary>
-        int disbalements_zones;
+        int disablements_zones;
         panel_protocol.REMOTE_BOARD_ADDRESS disablements_for;
         bool disablements_to_send;
 
@@ -392,14 +392,14 @@ namespace conventional_Configurator
         /// </summary>
         public List<String> get_available_com_port_list()
         {
-            List<String> usb_com_port_list = new List<string>();
+            List<String> com_port_list = new List<string>();
 
             string[] comPortArray = SerialPort.GetPortNames();
             foreach (String comPort in comPortArray)
             {
-                 usb_com_port_list.Add(comPort);
+                 com_port_list.Add(comPort);
             }
-            return usb_com_port_list;
+            return com_port_list;
         }
 
         /// <summary>
@@ -544,9 +544,7 @@ namespace conventional_Configurator
 
                         message_complete = panel_protocol.Instance.ib_comms_dl_receive(read_buff[0]);
 
-                        String test = String.Format("R{0} ", read_buff[0]);
-
-                        Debug.Write(test);
+                        Debug.Write(String.Format("R{0} ", read_buff[0]));
                     }
                     if (message_complete)
                     {
@@ -629,7 +627,6 @@ namespace conventional_Configurator
 
                     StringBuilder sb = new StringBuilder();
 
-                    sb.Clear();        
                     sb.Append("send mn:" + msg_number++);
                     foreach (byte b in msg)
                     {
@@ -750,7 +747,7 @@ namespace conventional_Configurator
                     // Cleared before sending, so a failed write drops the disablements.
                     // send_disablements will then accept a new request.
                     disablements_to_send = false;
-                    if (send_message(panel_protocol.Instance.build_send_disablements(disablements_for, (uint)disbalements_zones)))
+                    if (send_message(panel_protocol.Instance.build_send_disablements(disablements_for, (uint)disablements_zones)))
                     {
                         change_current_comms_state(comms_state_t.AWAITING_ACK);
                     }
@@ -917,7 +914,7 @@ namespace conventional_Configurator
             {
                 ret_val = true;
                 disablements_for = (panel_protocol.REMOTE_BOARD_ADDRESS)(panel_number + 30);
-                disbalements_zones = disablements;
+                disablements_zones = disablements;
                 disablements_to_send = true;
             }
 

@@ -41,7 +41,7 @@ namespace conventional_Configurator
         /// </summary>
         public panel_configuration Load(string FileName)
         {
-            panel_configuration world = null;
+            panel_configuration configuration = null;
 
             try
             {
@@ -55,7 +55,7 @@ namespace conventional_Configurator
                     settings.XmlResolver = null;
                     using (XmlReader reader = XmlReader.Create(stream, settings))
                     {
-                        world = (formatter.Deserialize(reader) as panel_configuration);
+                        configuration = (formatter.Deserialize(reader) as panel_configuration);
                     }
                 }
             }
@@ -64,7 +64,7 @@ namespace conventional_Configurator
                 System.Diagnostics.Debug.WriteLine("failed to open " + e.ToString());
             }
 
-            return world;
+            return configuration;
         }
 
         /// <summary>
@@ -79,11 +79,11 @@ namespace conventional_Configurator
             try
             {
                 // serialise to the filestream
-                XmlSerializer ss = new XmlSerializer(typeof(panel_configuration));
+                XmlSerializer serializer = new XmlSerializer(typeof(panel_configuration));
 
                 using (TextWriter writer = new StreamWriter(FileName))
                 {
-                    ss.Serialize(writer, configuration);
+                    serializer.Serialize(writer, configuration);
                 }
 
 

@@ -100,7 +100,7 @@ namespace conventional_Configurator
 
             // Fills the option controls from the current config. Any value that changes raises its
             // handler.
-            refresh_display_from_repeater_confing();
+            refresh_display_from_repeater_config();
         }
         /// <summary>
         /// Shows exactly one of the four views and checks its toolbar button. No button is checked
@@ -626,7 +626,7 @@ namespace conventional_Configurator
                     }
                     // r_config is replaced before the controls are refreshed from it.
                     panel_protocol.Instance.panel_config.r_config = loaded_data.r_config;
-                    refresh_display_from_repeater_confing();
+                    refresh_display_from_repeater_config();
 
                     currentFileName = Path.GetFileName(openFileDialog1.FileName);
                     this.Text = "Syvevex Conventional Configurator - " + currentFileName;
@@ -680,7 +680,7 @@ namespace conventional_Configurator
                 refresh_text_names();
                 populate_panel_selector_box();
                 refresh_all_zone_names();
-                refresh_display_from_repeater_confing();
+                refresh_display_from_repeater_config();
                 // Must stay after refresh_text_names, which may change the company box and grid
                 // cells and so set requiresSaving through their change handlers.
                 requiresSaving = false;
@@ -981,7 +981,7 @@ namespace conventional_Configurator
             panel_protocol.Instance.panel_config.r_config.buzzer_is_mutable = cb_buzzer_mutable.Checked;
             panel_protocol.Instance.panel_config.r_config.serialised_zones = cb_serialised_zones.Checked;
         }
-        private void refresh_display_from_repeater_confing()
+        private void refresh_display_from_repeater_config()
         {
             // NumericUpDown.Value throws ArgumentOutOfRangeException outside the designer range of
             // 1 to 4, so every stored access code digit must be 1..4. Each assignment that changes
